@@ -67,9 +67,9 @@ public class CustomTween : MonoBehaviour {
 	internal void CustomMoveTo(Vector3[] customPath, GameObject objToTween=null, float customTime=1, string easeType="linear", string OnCompleteMethod ="OnCompleteTween"){
 
 		Hashtable hashTable = new Hashtable();
-		// A one-element array goes under "position"; any longer array goes under "path".
+		// The point of a one-element array goes under "position"; any longer array goes under "path".
 		if (customPath.Length == 1) {
-			hashTable.Add ("position", customPath);		
+			hashTable.Add ("position", customPath[0]);		
 		}
 		else {
 			hashTable.Add ("path", customPath);	
