@@ -15,8 +15,6 @@ public class DeviceChecking : MonoBehaviour {
 	public static bool GPUCapability(){
 		bool gpuCapable = false;
 		gpuCapable = false;
-		// Parsed before the desktop shortcut, so an empty device name throws here on every
-		// platform.
 		int gpuGrade = GetNumberFromString(SystemInfo.graphicsDeviceName);
 		if(SystemInfo.deviceType == DeviceType.Desktop || SystemInfo.deviceType == DeviceType.Console){
 			return true;
@@ -96,7 +94,7 @@ public class DeviceChecking : MonoBehaviour {
 		int mddl=0;
         List<string> numbs = new List<string>();
 		int x1 = 0;
-        bool found = char.IsDigit(stringToParse[0]);
+        bool found = false;
         for (int i=0; i < stringToParse.Length; i++)
         {
             if (char.IsDigit(stringToParse[i]))

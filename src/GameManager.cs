@@ -55,7 +55,7 @@ public class GameManager : MonoBehaviour {
 		if(completedLevelsCount == 10){
 			float currentZone;
 			float maxZone;
-			ProjectReferences.GameManagerRef.CalculateLevelTimes(ProjectReferences.currentLevel, out currentZone, out maxZone, false);
+			ProjectReferences.GameManagerRef.CalculateLevelTimes(10, out currentZone, out maxZone, false);
 			if(currentZone < maxZone){
 				Debug.Log("ALOW NEXT ZONE");
 				ProjectReferences.playableLevel = 11;
@@ -73,7 +73,7 @@ public class GameManager : MonoBehaviour {
 		if(completedLevelsCount == 15){
 			float currentZone;
 			float maxZone;
-			ProjectReferences.GameManagerRef.CalculateLevelTimes(ProjectReferences.currentLevel, out currentZone, out maxZone, false);
+			ProjectReferences.GameManagerRef.CalculateLevelTimes(15, out currentZone, out maxZone, false);
 			if(currentZone < maxZone){
 				Debug.Log("GAME Coplete");
 				ProjectReferences.gameComplete = true;

@@ -82,6 +82,13 @@ public class GameManagerTests
 		Assert.True(ProjectReferences.dontAllowNextZone);
 		Assert.True(ProjectReferences.showStoryScreen);
 
+		Times(10, 42f, 3);
+		Assert.Equal(11, ProjectReferences.playableLevel);
+
+		Times(15, 42f, 3);
+		Assert.False(ProjectReferences.dontAllowNextZone);
+		Assert.True(ProjectReferences.showTitleScreen);
+
 		Times(15, 30f, 15);
 		Assert.False(ProjectReferences.gameComplete);
 		Assert.True(ProjectReferences.showTitleScreen);

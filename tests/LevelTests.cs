@@ -97,6 +97,8 @@ public class LevelTests
 	{
 		EngineHost.Reset();
 		Assert.True(DeviceChecking.GPUCapability());
+		SystemInfo.graphicsDeviceName = "3D Desktop GPU";
+		Assert.True(DeviceChecking.GPUCapability());
 		SystemInfo.deviceType = DeviceType.Console;
 		Assert.True(DeviceChecking.GPUCapability());
 		SystemInfo.deviceType = DeviceType.Handheld;
