@@ -14,7 +14,6 @@ public class DeviceChecking : MonoBehaviour {
 	/// </summary>
 	public static bool GPUCapability(){
 		bool gpuCapable = false;
-		gpuCapable = false;
 		int gpuGrade = GetNumberFromString(SystemInfo.graphicsDeviceName);
 		if(SystemInfo.deviceType == DeviceType.Desktop || SystemInfo.deviceType == DeviceType.Console){
 			return true;
@@ -91,19 +90,19 @@ public class DeviceChecking : MonoBehaviour {
 	/// No digits gives 0, and a last run too long for int also gives 0.
 	/// </summary>
 	static int GetNumberFromString(string stringToParse){
-		int mddl=0;
-        List<string> numbs = new List<string>();
-		int x1 = 0;
+		int lastNumber=0;
+        List<string> numbers = new List<string>();
+		int numberIndex = 0;
         bool found = false;
         for (int i=0; i < stringToParse.Length; i++)
         {
             if (char.IsDigit(stringToParse[i]))
             {
                 if (found)
-                    numbs[x1] += stringToParse[i];
+                    numbers[numberIndex] += stringToParse[i];
                 else
                 {
-                    numbs.Add(stringToParse[i].ToString());
+                    numbers.Add(stringToParse[i].ToString());
                     found = true;
                 }
             }
@@ -111,14 +110,14 @@ public class DeviceChecking : MonoBehaviour {
             {
                 if (found)
                 {
-                    x1++;
+                    numberIndex++;
                     found = false;
                 }
             }
         }
-		for(int i=0; i<numbs.Count;i++){
-			int.TryParse(numbs[i], out mddl);
+		for(int i=0; i<numbers.Count;i++){
+			int.TryParse(numbers[i], out lastNumber);
 		}
-        return mddl;
+        return lastNumber;
 	}
 }
