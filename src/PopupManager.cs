@@ -31,10 +31,9 @@ public class PopupManager : MonoBehaviour
 		// MakeTween moves it back to this same height before it is destroyed.
 		this.gameObject.transform.position = new Vector3(0f, 110f, 0f);
 		ProjectReferences.CustomTweenRef.CustomTweenType("MoveTo", this.gameObject, 0f, 100f, 0f, 0.3f, iTween.EaseType.easeOutExpo, false, "OnCompleteTween", null, 0, 0f, string.Empty);
-		string name = this.gameObject.name;
 		// Only the in-game, settings and exit pop-ups set a flag here; Resume and ClosePopup in
 		// Update check these flags, so the other pop-ups ignore both buttons and Escape.
-		switch (name)
+		switch (this.gameObject.name)
 		{
 		case "PopupLevelComplete":
 			Debug.Log("Level Complete");
@@ -183,7 +182,7 @@ public class PopupManager : MonoBehaviour
 				Debug.Log(this.currentLanguageIndex);
 				// The index is a position in the enum value list, not the enum value itself; the
 				// stored value is cast back to the enum.
-				TextManager.currentLanguage = (SuportedLanguages)((int)this.values.GetValue(this.currentLanguageIndex));
+				TextManager.currentLanguage = (SuportedLanguages)this.values.GetValue(this.currentLanguageIndex);
 				// Stored by name, matching how MakeReferences loads the language as a string.
 				SaveManager.Save(SaveManager.SavedItems.Lang, TextManager.currentLanguage.ToString());
 				this.ChangeLanguage();
@@ -197,7 +196,7 @@ public class PopupManager : MonoBehaviour
 					this.currentLanguageIndex = this.values.Length - 1;
 				}
 				Debug.Log(this.currentLanguageIndex);
-				TextManager.currentLanguage = (SuportedLanguages)((int)this.values.GetValue(this.currentLanguageIndex));
+				TextManager.currentLanguage = (SuportedLanguages)this.values.GetValue(this.currentLanguageIndex);
 				SaveManager.Save(SaveManager.SavedItems.Lang, TextManager.currentLanguage.ToString());
 				this.ChangeLanguage();
 			}
@@ -287,9 +286,9 @@ public class PopupManager : MonoBehaviour
 				this.currentLanguageIndex = i;
 			}
 		}
-		TextMesh component = this.transform.FindChild("Text_Menu").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_menu", component, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
-		component.text = component.text.ToUpper();
+		TextMesh menuText = this.transform.FindChild("Text_Menu").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_menu", menuText, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
+		menuText.text = menuText.text.ToUpper();
 		this.volumeMusicHolder = GameObject.Find("Volume_Music");
 		this.volumeFxHolder = GameObject.Find("Volume_SFX");
 		// Settings children are found scene-wide by name, so only one such set should exist at a
@@ -316,12 +315,12 @@ public class PopupManager : MonoBehaviour
 	{
 		// Maps the volume onto five bars, e.g. musicVolume 0.6 with max 1 gives round(3.0) = 3
 		// bars lit.
-		int num = Mathf.RoundToInt(5f * SoundManager.musicVolume / SoundManager.maxMusicVolume);
+		int litBars = Mathf.RoundToInt(5f * SoundManager.musicVolume / SoundManager.maxMusicVolume);
 		// Children must be named music_1 up to music_N with no gaps, because each index is found
 		// by name.
 		for (int i = 1; i <= this.volumeMusicHolder.transform.childCount; i++)
 		{
-			if (i <= num)
+			if (i <= litBars)
 			{
 				this.volumeMusicHolder.transform.FindChild("music_" + i).renderer.enabled = true;
 			}
@@ -335,11 +334,11 @@ public class PopupManager : MonoBehaviour
 	private void ChangeFXBar()
 	{
 		// Same five-bar mapping as music, e.g. fxVolume 0.4 with max 1 gives 2 bars.
-		int num = Mathf.RoundToInt(5f * SoundManager.fxVolume / SoundManager.maxFxVolume);
+		int litBars = Mathf.RoundToInt(5f * SoundManager.fxVolume / SoundManager.maxFxVolume);
 		// Children must be named sfx_1 up to sfx_N in sequence.
 		for (int i = 1; i <= this.volumeFxHolder.transform.childCount; i++)
 		{
-			if (i <= num)
+			if (i <= litBars)
 			{
 				this.volumeFxHolder.transform.FindChild("sfx_" + i).renderer.enabled = true;
 			}
@@ -358,17 +357,17 @@ public class PopupManager : MonoBehaviour
 
 	private void InGameMenuActive()
 	{
-		TextMesh component = this.transform.FindChild("Text_Menu").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_menu", component, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
-		component.text = component.text.ToUpper();
-		TextMesh component2 = this.transform.FindChild("Text_MainMenu").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_mainMenu", component2, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component2.text = component2.text.ToUpper();
-		TextManager.ResizeMesh(component2);
-		TextMesh component3 = this.transform.FindChild("Text_Restart").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_restart", component3, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component3.text = component3.text.ToUpper();
-		TextManager.ResizeMesh(component3);
+		TextMesh menuText = this.transform.FindChild("Text_Menu").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_menu", menuText, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
+		menuText.text = menuText.text.ToUpper();
+		TextMesh mainMenuText = this.transform.FindChild("Text_MainMenu").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_mainMenu", mainMenuText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		mainMenuText.text = mainMenuText.text.ToUpper();
+		TextManager.ResizeMesh(mainMenuText);
+		TextMesh restartText = this.transform.FindChild("Text_Restart").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_restart", restartText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		restartText.text = restartText.text.ToUpper();
+		TextManager.ResizeMesh(restartText);
 		// Pauses the game as soon as the menu opens; only the Resume path calls OnGameResumed.
 		ProjectReferences.LevelManagerRef.OnGamePaused();
 		this.volumeMusicHolder = GameObject.Find("Volume_Music");
@@ -379,20 +378,20 @@ public class PopupManager : MonoBehaviour
 
 	private void LevelFailed()
 	{
-		TextMesh component = this.transform.FindChild("Text_LevelFailed").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_levelFailedTitle", component, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
-		component.text = component.text.ToUpper();
-		TextMesh component2 = this.transform.FindChild("Text_Congrats").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_levelFailedText", component2, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component2.text = component2.text.ToUpper();
-		TextMesh component3 = this.transform.FindChild("Text_MainMenu").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_mainMenu", component3, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component3.text = component3.text.ToUpper();
-		TextManager.ResizeMesh(component3);
-		TextMesh component4 = this.transform.FindChild("Text_Restart").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_tryAgain", component4, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component4.text = component4.text.ToUpper();
-		TextManager.ResizeMesh(component4);
+		TextMesh levelFailedText = this.transform.FindChild("Text_LevelFailed").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_levelFailedTitle", levelFailedText, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
+		levelFailedText.text = levelFailedText.text.ToUpper();
+		TextMesh congratsText = this.transform.FindChild("Text_Congrats").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_levelFailedText", congratsText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		congratsText.text = congratsText.text.ToUpper();
+		TextMesh mainMenuText = this.transform.FindChild("Text_MainMenu").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_mainMenu", mainMenuText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		mainMenuText.text = mainMenuText.text.ToUpper();
+		TextManager.ResizeMesh(mainMenuText);
+		TextMesh restartText = this.transform.FindChild("Text_Restart").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_tryAgain", restartText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		restartText.text = restartText.text.ToUpper();
+		TextManager.ResizeMesh(restartText);
 	}
 
 	private void LevelComplete()
@@ -402,62 +401,62 @@ public class PopupManager : MonoBehaviour
 		GameObject.Find("TimeText").GetComponent<TextMesh>().text = string.Empty + ProjectReferences.TimeManagerRef.GetFormatedTime(-1f);
 		GameObject.Find("DamageText").GetComponent<TextMesh>().text = string.Empty + (int)CarController.life;
 		GameObject.Find("AmmoText").GetComponent<TextMesh>().text = string.Empty + ProjectReferences.totalBulets;
-		TextMesh component = this.transform.FindChild("Text_LevelComplete").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_levelCompleteTitle", component, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
-		component.text = component.text.ToUpper();
-		TextMesh component2 = this.transform.FindChild("Text_Congrats").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_levelCompleteText", component2, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component2.text = component2.text.ToUpper();
-		TextMesh component3 = this.transform.FindChild("Text_Continue").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_continue", component3, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component3.text = component3.text.ToUpper();
-		TextManager.ResizeMesh(component3);
-		TextMesh component4 = this.transform.FindChild("Text_Restart").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_restart", component4, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component4.text = component4.text.ToUpper();
-		TextManager.ResizeMesh(component4);
+		TextMesh levelCompleteText = this.transform.FindChild("Text_LevelComplete").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_levelCompleteTitle", levelCompleteText, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
+		levelCompleteText.text = levelCompleteText.text.ToUpper();
+		TextMesh congratsText = this.transform.FindChild("Text_Congrats").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_levelCompleteText", congratsText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		congratsText.text = congratsText.text.ToUpper();
+		TextMesh continueText = this.transform.FindChild("Text_Continue").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_continue", continueText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		continueText.text = continueText.text.ToUpper();
+		TextManager.ResizeMesh(continueText);
+		TextMesh restartText = this.transform.FindChild("Text_Restart").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_restart", restartText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		restartText.text = restartText.text.ToUpper();
+		TextManager.ResizeMesh(restartText);
 	}
 
 	private void Congratulations()
 	{
-		TextMesh component = this.transform.FindChild("Text_PopupName").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_congratsTitle", component, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
-		component.text = component.text.ToUpper();
-		TextMesh component2 = this.transform.FindChild("Text_Congrats").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_congratsText1", component2, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component2.text = component2.text.ToUpper();
-		TextMesh component3 = this.transform.FindChild("Text_Congrats2").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_congratsText2", component3, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component3.text = component3.text.ToUpper();
-		TextMesh component4 = this.transform.FindChild("Text_MainMenu").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_congratsButton", component4, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component4.text = component4.text.ToUpper();
-		TextManager.ResizeMesh(component4);
+		TextMesh popupNameText = this.transform.FindChild("Text_PopupName").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_congratsTitle", popupNameText, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
+		popupNameText.text = popupNameText.text.ToUpper();
+		TextMesh congratsText = this.transform.FindChild("Text_Congrats").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_congratsText1", congratsText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		congratsText.text = congratsText.text.ToUpper();
+		TextMesh congratsText2 = this.transform.FindChild("Text_Congrats2").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_congratsText2", congratsText2, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		congratsText2.text = congratsText2.text.ToUpper();
+		TextMesh mainMenuText = this.transform.FindChild("Text_MainMenu").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_congratsButton", mainMenuText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		mainMenuText.text = mainMenuText.text.ToUpper();
+		TextManager.ResizeMesh(mainMenuText);
 	}
 
 	private void ExitActive()
 	{
-		TextMesh component = this.transform.FindChild("Text_Congrats2").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_exit", component, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component.text = component.text.ToUpper();
-		TextMesh component2 = this.transform.FindChild("Text_MainMenu").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_ok", component2, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component2.text = component2.text.ToUpper();
-		TextManager.ResizeMesh(component2);
+		TextMesh congratsText2 = this.transform.FindChild("Text_Congrats2").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_exit", congratsText2, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		congratsText2.text = congratsText2.text.ToUpper();
+		TextMesh mainMenuText = this.transform.FindChild("Text_MainMenu").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_ok", mainMenuText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		mainMenuText.text = mainMenuText.text.ToUpper();
+		TextManager.ResizeMesh(mainMenuText);
 	}
 
 	private void CazSpecialActive()
 	{
-		TextMesh component = this.transform.FindChild("Text_LevelFailed").GetComponent<TextMesh>();
+		TextMesh levelFailedText = this.transform.FindChild("Text_LevelFailed").GetComponent<TextMesh>();
 		// This variant uses the level-complete title over the level-failed text.
-		TextManager.GetTextWithFormatedMesh("id_levelCompleteTitle", component, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
-		component.text = component.text.ToUpper();
-		TextMesh component2 = this.transform.FindChild("Text_Congrats").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_levelFailedText", component2, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component2.text = component2.text.ToUpper();
-		TextMesh component3 = this.transform.FindChild("Text_MainMenu").GetComponent<TextMesh>();
-		TextManager.GetTextWithFormatedMesh("id_mainMenu", component3, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
-		component3.text = component3.text.ToUpper();
-		TextManager.ResizeMesh(component3);
+		TextManager.GetTextWithFormatedMesh("id_levelCompleteTitle", levelFailedText, ProjectReferences.SuportedFontsRef.fontInterfete, -1f, 0f, true);
+		levelFailedText.text = levelFailedText.text.ToUpper();
+		TextMesh congratsText = this.transform.FindChild("Text_Congrats").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_levelFailedText", congratsText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		congratsText.text = congratsText.text.ToUpper();
+		TextMesh mainMenuText = this.transform.FindChild("Text_MainMenu").GetComponent<TextMesh>();
+		TextManager.GetTextWithFormatedMesh("id_mainMenu", mainMenuText, ProjectReferences.SuportedFontsRef.fontGui, -1f, 0f, true);
+		mainMenuText.text = mainMenuText.text.ToUpper();
+		TextManager.ResizeMesh(mainMenuText);
 	}
 }
