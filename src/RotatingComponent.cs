@@ -80,11 +80,11 @@ public class RotatingComponent : MonoBehaviour
 
 	public int GetLevelName()
 	{
-		int num;
+		int levelNumber;
 		// Returns 0 when the unlock text is not a plain number, because the TryParse result is
 		// ignored.
-		int.TryParse(this.levelNumberRef.text, out num);
-		return num;
+		int.TryParse(this.levelNumberRef.text, out levelNumber);
+		return levelNumber;
 	}
 
 	public void DeactivateItems(bool status)
