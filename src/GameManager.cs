@@ -66,21 +66,21 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 		//zone3
-		if(completedLevelsCount > 10 && completedLevelsCount < 15){
+		if(completedLevelsCount > 10 && completedLevelsCount < ProjectReferences.totalLevels){
 			ProjectReferences.playableLevel = completedLevelsCount +1;
 		}
 		// Last zone. Playable stays 15 either way, and success only raises gameComplete.
-		if(completedLevelsCount == 15){
+		if(completedLevelsCount == ProjectReferences.totalLevels){
 			float currentZone;
 			float maxZone;
-			ProjectReferences.GameManagerRef.CalculateLevelTimes(15, out currentZone, out maxZone, false);
+			ProjectReferences.GameManagerRef.CalculateLevelTimes(ProjectReferences.totalLevels, out currentZone, out maxZone, false);
 			if(currentZone < maxZone){
 				Debug.Log("GAME Coplete");
 				ProjectReferences.gameComplete = true;
-				ProjectReferences.playableLevel = 15;
+				ProjectReferences.playableLevel = ProjectReferences.totalLevels;
 			}else {
 				Debug.Log("DON't ALOW NEXT ZONE");
-				ProjectReferences.playableLevel = 15;
+				ProjectReferences.playableLevel = ProjectReferences.totalLevels;
 				ProjectReferences.dontAllowNextZone = true;
 			}
 		}
